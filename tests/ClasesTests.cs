@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using XboxGamePassAndroidApp.Clases;
 using Xunit;
 
@@ -80,6 +81,18 @@ namespace XboxGamePassAndroidApp.Tests
         {
             Assert.True(AddonManager.ShowAddon(3, 3, 3));
             Assert.False(AddonManager.ShowAddon(1, 5, 6));
+        }
+
+        [Fact]
+        public void StringCompressorDevuelveElTextoLargoEntero()
+        {
+            StringBuilder texto = new StringBuilder();
+            for (int i = 0; i < 20000; i++)
+            {
+                texto.Append("Pokémon ñ ").Append(i);
+            }
+
+            Assert.Equal(texto.ToString(), StringCompressor.DecompressString(StringCompressor.CompressString(texto.ToString())));
         }
     }
 }

@@ -40,7 +40,7 @@ namespace XboxGamePassAndroidApp.Clases
                 memoryStream.Position = 0;
                 using (var gZipStream = new GZipStream(memoryStream, CompressionMode.Decompress))
                 {
-                    gZipStream.Read(buffer, 0, buffer.Length);
+                    gZipStream.ReadExactly(buffer, 0, buffer.Length);
                 }
 
                 return Encoding.UTF8.GetString(buffer);
