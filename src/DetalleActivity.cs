@@ -84,7 +84,7 @@ namespace XboxGamePassAndroidApp
                 TextView main_heading_titleView = FindViewById<TextView>(Resource.Id.ui_heading_title);
                 TextView main_heading_publisherView = FindViewById<TextView>(Resource.Id.ui_heading_publisher);
                 TextView main_heading_developerView = FindViewById<TextView>(Resource.Id.ui_heading_developer);
-                TextView main_heading_releaseDataView = FindViewById<TextView>(Resource.Id.ui_releaseDateLabel);
+                TextView main_releaseDateLabelView = FindViewById<TextView>(Resource.Id.ui_releaseDateLabel);
                 TextView main_heading_releaseDateView = FindViewById<TextView>(Resource.Id.ui_heading_releaseDate);
                 TextView main_heading_categoryView = FindViewById<TextView>(Resource.Id.ui_heading_category);
                 TextView main_heading_featuresView = FindViewById<TextView>(Resource.Id.ui_heading_features);
@@ -133,7 +133,7 @@ namespace XboxGamePassAndroidApp
                 else // Si es nula Ocultar el valor y su etiqueta
                 {
                     main_heading_releaseDateView.Visibility = ViewStates.Gone;
-                    main_heading_releaseDataView.Visibility = ViewStates.Gone;
+                    main_releaseDateLabelView.Visibility = ViewStates.Gone;
                 }
 
                 // Asignamos el texto  el valor Metacritic
