@@ -92,21 +92,18 @@ namespace XboxGamePassAndroidApp
                 ImageView main_imageView = FindViewById<ImageView>(Resource.Id.ui_image);
                 TextView main_metacriticView = FindViewById<TextView>(Resource.Id.ui_heading_metacritic);
 
-                // Referencia a WebView
-                WebView wView = FindViewById<WebView>(Resource.Id.wvYoutubeVideo);
-
                 // Activamos JavaScript y Plugins(lo principal para reproducir flash)
-                wView.Settings.JavaScriptEnabled = true;
+                main_videoView.Settings.JavaScriptEnabled = true;
 
                 // Settings plugins to WebView -> Adobe Flash player
-                wView.Settings.SetPluginState(WebSettings.PluginState.On);
+                main_videoView.Settings.SetPluginState(WebSettings.PluginState.On);
 
                 // Concatenar el parámetro del Id del video YouTube leido de la coleccion.
-                wView.LoadUrl("https://www.youtube.com/embed/" + trailerYoutubeId + "?autoplay=1&vq=small&fs=1");
+                main_videoView.LoadUrl("https://www.youtube.com/embed/" + trailerYoutubeId + "?autoplay=1&vq=small&fs=1");
 
                 // Un WeViewClient es requerido para manejar el WebView cuando visualizamos un video de YouTube
                 // En este caso jamás lanzamos una intención directo a YouTube.
-                wView.SetWebChromeClient(new WebChromeClient());
+                main_videoView.SetWebChromeClient(new WebChromeClient());
 
 
                 // Obtener de la URL la imagen del listado del juego
